@@ -684,4 +684,61 @@ namespace CalroNor
             else return current;
         }
     }
+
+    /// <summary>
+    /// How an export is saved: TO_FILE writes the whole selection to SavePath, Directory writes
+    /// one file per item into the folder SavePath.
+    /// </summary>
+    public enum ExtractMode { TO_FILE, Directory }
+
+    /// <summary>
+    /// What tab 1 hands to the export controller: where to save, in which mode and format.
+    /// </summary>
+    public class ExtractArgs : EventArgs
+    {
+        public enum SaveMode { MassExtract, SingleFile }
+
+        public string SavePath { get; }
+        public ExtractMode Mode { get; }
+        public ImageFormat Format { get; }
+
+        public ExtractArgs(string path, SaveMode save_mode, ImageFormat format)
+        {
+            SavePath = path;
+            Mode = save_mode == SaveMode.SingleFile ? ExtractMode.TO_FILE : ExtractMode.Directory;
+            Format = format;
+        }
+    }
+
+    /// <summary>
+    /// The entries that were added or moved in tab 2, keyed by their lifetime index.
+    /// </summary>
+    public class UpdatedEntriesArgs
+    {
+        public Dictionary<int, ImageEntry> entries;
+
+        public UpdatedEntriesArgs(Dictionary<int, ImageEntry> entries) { this.entries = entries; }
+
+        /// <summary>
+        /// Turns each entry's item index into a byte offset (index times the item byte size). The
+        /// entries are replaced by copies, so the table's own entries keep their item indexes.
+        /// </summary>
+        public void add_offset(int itemByteSize)
+        {
+            entries = entries.ToDictionary(e => e.Key, e => new ImageEntry(e.Value.Filepath, e.Value.Name, e.Value.Type, e.Value.Offset_index * itemByteSize, e.Value.Preset));
+        }
+    }
+
+    /// <summary>
+    /// A NumericUpDown whose arrows do not step by one: they raise UpPressed or DnPressed with the
+    /// current value, and the handler sets the next value.
+    /// </summary>
+    public class MyNumericUpDown : NumericUpDown
+    {
+        public event Action<long> UpPressed;
+        public event Action<long> DnPressed;
+
+        public override void UpButton() { UpPressed?.Invoke((long)Value); }
+        public override void DownButton() { DnPressed?.Invoke((long)Value); }
+    }
 }

@@ -94,7 +94,7 @@ namespace CalroNor
             this.TAB2_BMPOpenFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.TAB2_BINOpenFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.TAB2_SaveBINDIalog = new System.Windows.Forms.SaveFileDialog();
-            this.TAB1_BMPMassFolderDialog = new Ookii.Dialogs.WinForms.VistaFolderBrowserDialog();
+            this.TAB1_BMPMassFolderDialog = new dnGREP.FileFolderDialog();
             this.MainTab.SuspendLayout();
             this.TAB1.SuspendLayout();
             this.TAB1_TopmostTable.SuspendLayout();
@@ -454,6 +454,7 @@ namespace CalroNor
             this.TAB1_CustomWidthUpDown.Size = new System.Drawing.Size(73, 20);
             this.TAB1_CustomWidthUpDown.TabIndex = 0;
             this.TAB1_CustomWidthUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.TAB1_CustomWidthUpDown.ValueChanged += new System.EventHandler(this.TAB1_CustomWidthUpDown_ValueChanged_1);
             // 
             // TAB1_ItemsFlow
             // 
@@ -1005,10 +1006,6 @@ namespace CalroNor
             this.TAB2_SaveBINDIalog.Filter = "BIN FIles | *.BIN";
             this.TAB2_SaveBINDIalog.FileOk += new System.ComponentModel.CancelEventHandler(this.TAB2_SaveBINDialog_FileOk);
             // 
-            // TAB1_BMPMassFolderDialog
-            // 
-            this.TAB1_BMPMassFolderDialog.RootFolder = System.Environment.SpecialFolder.Recent;
-            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -1127,7 +1124,7 @@ namespace CalroNor
         private System.Windows.Forms.OpenFileDialog TAB2_BINOpenFileDialog;
         private System.Windows.Forms.PictureBox TAB2_PreviewPictureBox;
         private System.Windows.Forms.SaveFileDialog TAB2_SaveBINDIalog;
-        private Ookii.Dialogs.WinForms.VistaFolderBrowserDialog TAB1_BMPMassFolderDialog;
+        private dnGREP.FileFolderDialog TAB1_BMPMassFolderDialog;
         private MyNumericUpDown TAB1_CustomWidthUpDown;
         private System.Windows.Forms.Label TAB1_SelectBINLabel;
         private System.Windows.Forms.Button TAB1_SelectBinDialogButton;

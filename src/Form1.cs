@@ -162,8 +162,8 @@ namespace CalroNor
                 // Stepping the width box jumps to the next or previous value from Factors, rather
                 // than adding or subtracting 1, so the width stays on a value Factors produces
                 // from the current one.
-                TAB1_CustomWidthUpDown.UpPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetNextFactor(number: i);
-                TAB1_CustomWidthUpDown.DnPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetPrevFactor(number: i);
+                TAB1_CustomWidthUpDown.UpPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetNextFactor(current: i);
+                TAB1_CustomWidthUpDown.DnPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetPrevFactor(current: i);
 
                 // Controller 2 has to be subscribed before the entries table is built. The table's
                 // events forward straight into the View2_* events that the controller handles.
@@ -353,10 +353,10 @@ namespace CalroNor
 
         public string View1_GetBMPMassFolderPath()
         {
-            // The path gets a trailing "\ " so that Path.GetDirectoryName below returns the chosen
-            // folder itself and not its parent. For example, "C:\out" becomes "C:\out\ ", whose
-            // directory is "C:\out".
-            var path = TAB1_BMPMassFolderDialog.ShowDialog() == DialogResult.OK ? TAB1_BMPMassFolderDialog.SelectedPath + "\\ " : null;
+            // The path gets a trailing separator and space so that Path.GetDirectoryName below
+            // returns the chosen folder itself and not its parent. For example, "C:\out" becomes
+            // "C:\out\ " (or "/out" becomes "/out/ "), whose directory is the chosen folder.
+            var path = TAB1_BMPMassFolderDialog.ShowDialog() == DialogResult.OK ? TAB1_BMPMassFolderDialog.SelectedPath + Path.DirectorySeparatorChar + " " : null;
 
             if (!String.IsNullOrEmpty(path))
             {
@@ -569,7 +569,7 @@ namespace CalroNor
 
         private void View1_InitDisplay(int initTables)
         {
-            View1_Display = new PreviewDisplay(parent: TAB1_PreviewImagesHorizontalFlowRow1, initTables: initTables);
+            View1_Display = new PreviewDisplay(thisControl: TAB1_PreviewImagesHorizontalFlowRow1, initTables: initTables);
         }
 
         public void View1_ClearSearchBox()
@@ -642,10 +642,8 @@ namespace CalroNor
             if (View1_CustomRectSelected())
             {
                 uint itemWidth = (uint)TAB1_CustomWidthUpDown.Value;
-                // This divides by the preset's stored width, not by the value in the up-down box,
-                // which is read into itemWidth above. The two can differ until the preset has been
-                // updated.
-                long fileHeight = View1_GetFileSize() / View1_GetWidth();
+                // This divides by the width in the up-down box, which the preset is about to take.
+                long fileHeight = View1_GetFileSize() / itemWidth;
 
                 if (View1_GetNumItems() == 0)
                 {
@@ -1243,7 +1241,7 @@ namespace CalroNor
         {
             if (TAB2_EntriesTable_Contents != null)
             {
-                View2_Entries = new EntriesTable(tableLayoutPanel: TAB2_EntriesTable_Contents);
+                View2_Entries = new EntriesTable(table: TAB2_EntriesTable_Contents);
                 View2_Entries.EntriesEmptied += View2_ItemsTableClearedHandler;
                 View2_Entries.EntriesAdded += View2_ItemsAddedHandler;
                 View2_Entries.EntryRemoved += View2_ItemRemovedHandler;
@@ -1343,7 +1341,7 @@ namespace CalroNor
             }
             else
             {
-                return new ImageEntry(filepath, _INVALID_ITEM_NAME_, ImageEntry.EntryType.File, 0);
+                return new ImageEntry(filepath, _INVALID_ITEM_NAME_, ImageEntry.EntryType.File, 0, null);
             }
 
         }
@@ -1406,10 +1404,20 @@ namespace CalroNor
             }
 
             // Despite the names, isBmp is also set for PNG. Loading the file with new Bitmap
-            // throws on content that is not an image, and that exception leaves this method.
+            // throws on content that is not an image, and such a file is not valid.
             bool is8bit = false, isBmp = false;
+            Bitmap loaded;
 
-            using (Bitmap image = new Bitmap(filepath))
+            try
+            {
+                loaded = new Bitmap(filepath);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+
+            using (Bitmap image = loaded)
             {
                 if (image != null)
                 {
@@ -1568,9 +1576,9 @@ namespace CalroNor
             }
             else if (this.View1_GetSplit())
             {
-                // The "\ " suffix matches the one in View1_GetBMPMassFolderPath. It is skipped
-                // when there is no saved path.
-                TAB1_BMPMassFolderDialog.SelectedPath = Export_SaveDialog_LastPath + (Export_SaveDialog_LastPath == string.Empty ? "" : "\\ ");
+                // The separator and space suffix matches the one in View1_GetBMPMassFolderPath. It
+                // is skipped when there is no saved path.
+                TAB1_BMPMassFolderDialog.SelectedPath = Export_SaveDialog_LastPath + (Export_SaveDialog_LastPath == string.Empty ? "" : Path.DirectorySeparatorChar + " ");
 
 
                 ExtractArgs args = new ExtractArgs(
@@ -1809,9 +1817,10 @@ namespace CalroNor
             // matches the file.
             ImageEntry binEntry = new ImageEntry(
                 TAB2_BINOpenFileDialog.FileName, 
-                presetName: Presets.GetPresetFromFileName(Path.GetFileName(TAB2_BINOpenFileDialog.FileName))?.FileName ?? "",
+                name: Presets.GetPresetFromFileName(Path.GetFileName(TAB2_BINOpenFileDialog.FileName))?.FileName ?? "",
                 ImageEntry.EntryType.File, 
-                0
+                0,
+                Presets.GetPresetFromFileName(Path.GetFileName(TAB2_BINOpenFileDialog.FileName))
             );
 
             try

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.Configuration.Assemblies;
 using System.Security.Permissions;
 
-using Ookii.Dialogs.WinForms;
 using CalroNor.Properties;
 using CalroNor.Controllers;
 

@@ -149,8 +149,8 @@ namespace CalroNor.Controllers
                 // lines such as the Columns value can be taken as a colour.
                 string parseExpr = @"(?i)" +
                     @"((?>(?>(?>\t|\ )*\d{1,3}){3})" + // Parse RGB triplets
-                    @"\s*" +
-                    @"\S*" +                             // Get the name (optional)
+                    @"[\t ]*" +
+                    @"\S*" +                             // Get the name (optional), on the same line
                     @")";
                 Regex regex = new Regex(parseExpr);
                 MatchCollection matches = regex.Matches(content);
@@ -184,15 +184,15 @@ namespace CalroNor.Controllers
             }
 
             using (var reader = new StreamReader(stream, System.Text.Encoding.Default, true, 1024, true)) {
-                // Same triplet scan as GPL, so the 0100 and 256 header numbers can be read as part
-                // of the first colours.
+                // Same triplet scan as GPL; a triplet stays on one line, so the 0100 and 256 header
+                // lines are not read as colours.
                 Bitmap shuck = new Bitmap(1, 1, PixelFormat.Format8bppIndexed);
                 ColorPalette parsedPalette = shuck.Palette;
                 string content = reader.ReadToEnd();
                 string parseExpr = @"(?i)" +
                     @"((?>(?>(?>\t|\ )*\d{1,3}){3})" + // Parse RGB triplets
-                    @"\s*" +
-                    @"\S*" +                             // Get the name (optional)
+                    @"[\t ]*" +
+                    @"\S*" +                             // Get the name (optional), on the same line
                     @")";
                 Regex regex = new Regex(parseExpr);
                 MatchCollection matches = regex.Matches(content);
@@ -305,9 +305,9 @@ namespace CalroNor.Controllers
         }
 
         public static ColorPalette GetDefaultPalette() {
-            // The built-in palette resource is read as hex text.
+            // The built-in palette resource is a GIMP palette.
             Stream defaultPalette = StringToStream(Properties.Resources.palette);
-            return PaletteFromHex(defaultPalette);
+            return PaletteFromGPL(defaultPalette);
         }
     }
 

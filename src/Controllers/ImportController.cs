@@ -107,7 +107,7 @@ namespace CalroNor.Controllers {
                 _outputBuffer.FormatLayers(view2.View2_GetPresetFormat());
 
                 // Dimensions
-                Size dimensions = view2.View2_GetPresetDimensions(presetName);
+                Rectangle dimensions = view2.View2_GetPresetDimensions(presetName);
                 int length = dimensions.Width * dimensions.Height;
 
                 // Subtract padding here from the hex grid by converting it directly
@@ -138,7 +138,7 @@ namespace CalroNor.Controllers {
                 string presetName = view2.View2_GetSelectedPreset().Name;
 
                 // Dimensions
-                Size dimensions = view2.View2_GetPresetDimensions(presetName);
+                Rectangle dimensions = view2.View2_GetPresetDimensions(presetName);
                 int length = dimensions.Width * dimensions.Height;
 
                 // Subtract padding here from the hex grid by converting it directly
