@@ -25,7 +25,7 @@ namespace CalroNor.Tests
             string bin = Ui.WriteBin(Ui.NewFolder(), "PORTRAIT.BIN", 4096);
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
 
                 Assert.Equal(bin, Ui.Get<Control>(form, "TAB1_PathTextBox").Text);
                 Assert.Equal("File length:4096 bytes", Ui.Get<Control>(form, "TAB1_BytesLengthLabel").Text);
@@ -43,12 +43,12 @@ namespace CalroNor.Tests
             {
                 PictureBox icon = Ui.Get<PictureBox>(form, "TAB1_FormatWarningIcon");
 
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", Ui.WriteBin(folder, "OTHER.BIN", 4096));
+                Ui.OpenBin(form, Ui.WriteBin(folder, "OTHER.BIN", 4096));
                 Assert.Null(form.View1_GetSelectedPresetName());
                 Assert.True(icon.Visible);
                 Assert.Same(Ui.Get<Image>(form, "error_icon"), icon.Image);
 
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", Ui.WriteBin(folder, "PORTRAIT.BIN", 2048));
+                Ui.OpenBin(form, Ui.WriteBin(folder, "PORTRAIT.BIN", 2048));
                 Assert.Equal("PORTRAITS", form.View1_GetSelectedPresetName());
                 Assert.True(icon.Visible);
                 Assert.Same(Ui.Get<Image>(form, "warning_icon"), icon.Image);
@@ -62,7 +62,7 @@ namespace CalroNor.Tests
             byte[] bytes = File.ReadAllBytes(bin);
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Ui.SelectPreset(form, "TAB1_PresetDropDown", "PORTRAITS");
 
                 Assert.Equal(new[] { "KNIGHT", "ARCHER", "MAGE", "THIEF" }, Ui.ListedItems(form));
@@ -90,7 +90,7 @@ namespace CalroNor.Tests
             string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 TextBox search = Ui.Get<TextBox>(form, "TAB1_ItemsSearchBox");
                 ListBox list = Ui.Get<ListBox>(form, "TAB1_ItemsListBox");
 
@@ -119,7 +119,7 @@ namespace CalroNor.Tests
             string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Ui.Get<ComboBox>(form, "TAB1_ExportFormatCombo").SelectedValue = ImageFormat.Bmp;
                 Ui.Get<CheckBox>(form, "TAB1_SplitCheckBox").Checked = true;
 
@@ -141,7 +141,7 @@ namespace CalroNor.Tests
             string bin = Ui.WriteBin(folder, "PORTRAIT.BIN", 4096);
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Ui.Get<ComboBox>(form, "TAB1_ExportFormatCombo").SelectedValue = ImageFormat.Bmp;
                 Ui.Export(form, folder);
                 Assert.Equal(File.ReadAllBytes(bin), Ui.Pixels(Path.Combine(folder, "01FUL_PORTRAITS.BMP")));
@@ -166,7 +166,7 @@ namespace CalroNor.Tests
                 ComboBox format = Ui.Get<ComboBox>(form, "TAB1_ExportFormatCombo");
                 format.SelectedValue = ImageFormat.Bmp;
                 format.SelectedValue = ImageFormat.Png;
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", Ui.WriteBin(folder, "PORTRAIT.BIN", 4096));
+                Ui.OpenBin(form, Ui.WriteBin(folder, "PORTRAIT.BIN", 4096));
                 form.Close();
             }
             Properties.Settings.Default.Reload();
@@ -186,7 +186,7 @@ namespace CalroNor.Tests
             string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Ui.SelectPreset(form, "TAB1_PresetDropDown", "CUSTOM_RECT");
                 MyNumericUpDown width = Ui.Get<MyNumericUpDown>(form, "TAB1_CustomWidthUpDown");
 
@@ -219,7 +219,7 @@ namespace CalroNor.Tests
             string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Assert.Equal("HEXTILES", form.View1_GetSelectedPresetName());
                 Ui.Get<CheckBox>(form, "TAB1_SplitCheckBox").Checked = true;
                 Ui.Export(form, output);

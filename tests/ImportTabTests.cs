@@ -23,7 +23,7 @@ namespace CalroNor.Tests
             string output = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(bin), "out")).FullName;
             using (Form1 form = Ui.NewForm())
             {
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Ui.Get<ComboBox>(form, "TAB1_ExportFormatCombo").SelectedValue = ImageFormat.Bmp;
                 Ui.Get<CheckBox>(form, "TAB1_SplitCheckBox").Checked = true;
                 Ui.Export(form, output);

@@ -90,7 +90,7 @@ namespace CalroNor.Tests
                 AssertStartsWith(form.ImportPalette, Color.FromArgb(255, 128, 0), Color.FromArgb(16, 32, 48));
                 AssertStartsWith(form.ImportPreviewPalette, Color.FromArgb(70, 80, 90), Color.FromArgb(100, 110, 120));
 
-                Ui.ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", bin);
+                Ui.OpenBin(form, bin);
                 Assert.Equal(Argb(form.ExportPreviewPalette), Argb(Ui.Previews(form).Single().Image.Palette));
                 string sheet = Path.Combine(folder, "sheet.bmp");
                 Ui.ChooseFiles(form, "TAB1_BMPSaveFileDialog", "TAB1_BMPSaveFileDialog_FileOk", sheet);

@@ -74,6 +74,14 @@ namespace CalroNor.Tests
         }
 
         /// <summary>
+        /// Tab 1's Select File, with the .BIN chosen in its dialog.
+        /// </summary>
+        public static void OpenBin(Form1 form, string path)
+        {
+            ChooseFiles(form, "TAB1_BINOpenFileDialog", "TAB1_BINOpenFileDialog_FileOk", path);
+        }
+
+        /// <summary>
         /// Runs the action, and accepts the file dialog that it opens as it opens, as the user
         /// clicks its Open or Save button on the name that it offers.
         /// </summary>
