@@ -57,7 +57,7 @@ namespace CalroNor
             ImageEntry entry = (ImageEntry)obj;
             return this.Filepath == entry.Filepath && this.Name == entry.Name && this.Type == entry.Type && this.Offset_index == entry.Offset_index;
         }
-        public string ToString()
+        public override string ToString()
         {
             return "Type:" + typeof(ImageEntry) + " FilePath: " + Filepath + " Name: " + Name + " Offset: " + Offset_index + " Preset: " + Preset + " Entry type: " + Type.ToString();
         }
@@ -191,9 +191,9 @@ namespace CalroNor
             catch (ArgumentNullException) { } //case when the entry is not present
             catch { throw; }
 
-            if (entries.Count == 0 && !suppress_events)
+            if (!suppress_events)
             {
-                TriggerEntriesEmptied();
+                if (entries.Count == 0) TriggerEntriesEmptied();
                 removed_indices.ForEach(x => TriggerEntryRemoved(x));
             } 
         }
@@ -239,7 +239,9 @@ namespace CalroNor
         private void ClearTable()
         {
             Table.RowCount = 0;
+            List<Control> controls = Table.Controls.Cast<Control>().ToList();
             Table.Controls.Clear();
+            controls.ForEach(c => c.Dispose());
             return;
         }
         #region UpdatingGUI
@@ -395,7 +397,7 @@ namespace CalroNor
         }
         public void InsertBIN(string filepath, string name, CalroNor.Preset parentPreset, bool suppress_events = false)
         {
-            ImageEntry entry = new ImageEntry(filepath, name, ImageEntry.EntryType.File, 0, null); //assume first entry is always located at the beginning 
+            ImageEntry entry = new ImageEntry(filepath, name, ImageEntry.EntryType.File, 0, parentPreset); //assume first entry is always located at the beginning 
             InsertBIN(entry, suppress_events); 
         }
         public void RemoveBIN(bool suppress_events = false)
@@ -494,10 +496,14 @@ namespace CalroNor
                 foreach (Control c in controls)
                 {
                     if (Table.Controls.Contains(c))
-                        Table.Controls.Remove(c); //disposed automatically
+                    {
+                        Table.Controls.Remove(c);
+                        c.Dispose();
+                    }
                 }
                 Table.RowCount--; //the removal button was located at the end of this row, ShiftTableUp won't delete the last element!
                 RowStyle style = Table.RowStyles[row];
+                Table.RowStyles.Remove(style);
                 if (suspendlayout)
                     Table.Parent.ResumeLayout();
                 // Every later row moves up one. Example: remove row 2 of rows 0..4; RowCount goes

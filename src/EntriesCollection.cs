@@ -135,11 +135,11 @@ namespace CalroNor
 			{
 				throw;
 			}
-			// Per-index removal events fire only once the collection is empty. Partial removals
-			// through this overload raise no events.
-			if (entries.Count == 0 && !suppress_events)
+			// Each removed key raises its own event, and EntriesEmptied fires first once nothing
+			// is left.
+			if (!suppress_events)
 			{
-				TriggerEntriesEmptied();
+				if (entries.Count == 0) { TriggerEntriesEmptied(); }
 				removal_indices.ForEach(x => { TriggerEntryRemoved(x); });
 			}
 		}
@@ -438,8 +438,8 @@ namespace CalroNor
 			{
 				throw new NullReferenceException("Could not find the entries table");
 			}
-			// Slots stay null when no row matches, so RemoveControlsFromTable's cell-position
-			// check then gets null controls.
+			// Slots stay null when no row matches, and RemoveControlsFromTable then leaves the
+			// table as it is.
 			Control[] controls = new Control[4];
 			for (int x = 0; x < TableLayoutPanel.Controls.Count; x += 4)
 			{
@@ -469,7 +469,7 @@ namespace CalroNor
 			{
 				throw new NullReferenceException("Failed to find the entries table");
 			}
-			if(controls == null)
+			if(controls == null || controls.Contains(null))
 			{
 				return;
 			}
@@ -489,6 +489,7 @@ namespace CalroNor
 				}
 				TableLayoutPanel.RowCount--;
 				var style = TableLayoutPanel.RowStyles[row_index];
+				TableLayoutPanel.RowStyles.Remove(style);
 				TableLayoutPanel.ResumeLayout();
 				// Rows below the removed one move up by one so no gap is left. For example,
 				// removing row 2 of rows 0 to 4 moves rows 3 and 4 to rows 2 and 3.
@@ -567,9 +568,8 @@ namespace CalroNor
 		{
 			if(entries == null) { return true; }
 			if (!exclude_bin) { return entries.Count == 0; }
-			// With exclude_bin set, the result depends only on whether a BIN is present, not on
-			// the list entries.
-			return !entries.Any(x => x.Key == 0);
+			// With exclude_bin set, only the list entries count, not the BIN under key 0.
+			return !entries.Any(x => x.Key != 0);
 		}
 
 
@@ -636,14 +636,13 @@ namespace CalroNor
 
 
 			/// <summary>
-			/// A null left operand gives false even when the right one is also null, so null ==
-			/// null is false here.
+			/// A null left operand equals only a null right one, so null == null is true here.
 			/// </summary>
 			public static bool operator ==(Entry e1, Entry e2)
 			{
 				if(((object)e1) == null)
 				{
-					return false;
+					return ((object)e2) == null;
 				}
 				else
 				{

@@ -125,8 +125,8 @@ namespace CalroNor
 
                 TAB1_InitializeFormatBox();
 
-            // Both tabs load the same presets file, and each call replaces this.Presets. Tab 2's
-            // collection therefore wins, but both lists come from the same file.
+            // Both tabs list the presets of the same file. Tab 2 takes the collection that tab 1
+            // loaded, so both drop-downs hold the very objects in this.Presets.
             try
             {
                     View1_LoadPresets(filepath: PRESETS_PATH);
@@ -528,6 +528,7 @@ namespace CalroNor
 
         public void View1_ShowValidWidths(List<long> widths)
         {
+            this.TAB1_FactorsTextBox.Text = string.Empty;
             foreach (long width in widths)
             {
                 this.TAB1_FactorsTextBox.Text += width + " ; ";
@@ -1442,7 +1443,7 @@ namespace CalroNor
 
         private void View2_LoadPresets(string filepath)
         {
-            this.Presets = new PresetCollection(filepath);
+            this.Presets = this.Presets ?? new PresetCollection(filepath);
             TAB2_PresetDropDown.Items.Clear();
             TAB2_PresetDropDown.Items.AddRange(this.Presets.Presets.OrderBy(p => p.Name).ToArray());
         }

@@ -208,6 +208,11 @@ namespace CalroNor.Tests
                 string[] files = Directory.GetFiles(output).OrderBy(f => f).ToArray();
                 Assert.Equal(2, files.Length);
                 Assert.Equal(Ui.Slice(File.ReadAllBytes(bin), 2048, 2048), Ui.Pixels(files[1]));
+
+                // Another file that no preset names keeps the custom width and items.
+                Ui.OpenBin(form, Ui.WriteBin(folder, "OTHER2.BIN", 4096));
+                Assert.Equal(64, width.Value);
+                Assert.Equal(new[] { "0", "1" }, Ui.ListedItems(form));
             }
         }
 
@@ -250,6 +255,21 @@ namespace CalroNor.Tests
             Assert.Equal("Couldn't find the file", view.Errors[2]);
             Assert.Equal("Failed to generate image(s).", view.Errors[3]);
             Assert.Null(controller.binHandler);
+        }
+
+        [Fact]
+        public void TheWholeSheetExportedIntoAFolder_WithNoItemToNameIt_IsWritten()
+        {
+            string folder = Ui.NewFolder();
+            FakeView view = new FakeView { Width = 32, Height = 32, ItemLength = 1024, Dimensions = new Rect(32, 128) };
+            ColorPalette palette = PaletteParser.GetDefaultPalette();
+            ExportController controller = new ExportController(view, palette, palette);
+
+            controller.LoadBINHandler(Ui.WriteBin(folder, "PORTRAIT.BIN", 4096));
+            controller.ExtractRequestedHandler(this, new ExtractArgs(folder, ExtractArgs.SaveMode.MassExtract, ImageFormat.Bmp));
+
+            Assert.Empty(view.Errors);
+            Assert.Equal(new byte[4096], Ui.Pixels(Assert.Single(Directory.GetFiles(folder, "*.BMP"))));
         }
     }
 }

@@ -11,6 +11,8 @@ namespace CalroNor.Tests
     class FakeView : IView1, IView2
     {
         public List<string> Errors = new List<string>();
+        public long Width, Height, ItemLength;
+        public Rect Dimensions;
 
 #pragma warning disable 67
         public event Action<string> View1_LoadRequested;
@@ -42,18 +44,18 @@ namespace CalroNor.Tests
         public void View1_PushPresets(List<Preset> presets) { }
         public void View1_SelectPreset(string filename) { }
         public string View1_GetSelectedPresetName() { return null; }
-        public string View1_GetSelectedPresetId() { return null; }
+        public string View1_GetSelectedPresetId() { return "1"; }
         public int View1_GetMaxIndex() { return 0; }
-        public Rect View1_GetPresetDimensions() { return null; }
+        public Rect View1_GetPresetDimensions() { return Dimensions; }
         public string View1_GetBMPIndividualFilePath() { return null; }
         public string View1_GetBMPMassFolderPath() { return null; }
         public int View1_GetNumItems() { return 0; }
         public Dictionary<int, string> View1_GetSelectedItems(bool noneisall = true) { return new Dictionary<int, string>(); }
         public bool View1_GetSplit() { return false; }
-        public long View1_GetWidth() { return 0; }
-        public long View1_GetHeight() { return 0; }
+        public long View1_GetWidth() { return Width; }
+        public long View1_GetHeight() { return Height; }
         public long View1_GetFileSize() { return 0; }
-        public long View1_GetItemLength() { return 0; }
+        public long View1_GetItemLength() { return ItemLength; }
         public PresetFormat View1_GetPresetFormat() { return PresetFormat.Rectangle; }
 
         public void View2_PushEntry(string filePath, string itenName, uint offset) { }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -161,6 +162,12 @@ namespace CalroNor.Tests
                 Assert.Equal(new[] { mage }, Ui.Rows(form).Select(r => r.Path));
                 Assert.Equal(new byte[1024], Ui.Slice(Save(form), 0, 1024));
 
+                // An entry removed by its value leaves the image too, while other rows remain.
+                AddImages(form, knight);
+                form.View2_Entries.RemoveEntry(form.View2_Entries.GetEntryAt(3));
+                Assert.Equal(new[] { mage }, Ui.Rows(form).Select(r => r.Path));
+                Assert.Equal(new byte[1024], Ui.Slice(Save(form), 0, 1024));
+
                 Ui.Click(form, "TAB2_EntriesRemoveAllButton_Click");
                 Assert.Empty(Ui.Rows(form));
                 Assert.Null(Ui.Get<ComboBox>(form, "TAB2_PresetDropDown").SelectedItem);
@@ -184,6 +191,30 @@ namespace CalroNor.Tests
                 Assert.Equal((mage, "MAGE", 2m), Ui.Rows(form).Single());
                 Assert.Equal(Enumerable.Repeat((byte)9, 1024), Ui.Slice(Save(form), 2048, 1024));
             }
+        }
+
+        [Fact]
+        public void EntriesCollection_CountsItsEntries_AndReportsEachRemoval()
+        {
+            List<int> removed = new List<int>();
+            EntriesCollection entries = new EntriesCollection(new TableLayoutPanel());
+            entries.EntryRemoved += removed.Add;
+
+            entries.AddEntry((EntriesCollection.Entry)null);
+            Assert.Empty(entries.Entries);
+
+            entries.AddEntry("a.bmp", "KNIGHT", 0, EntriesCollection.Entry.EntryType.Item);
+            entries.AddEntry("b.bmp", "MAGE", 2, EntriesCollection.Entry.EntryType.Item);
+            entries.AddEntry("c.bmp", "THIEF", 3, EntriesCollection.Entry.EntryType.Item);
+            Assert.False(entries.IsEmpty());
+
+            entries.RemoveEntry("a.bmp", "KNIGHT", 0, EntriesCollection.Entry.EntryType.Item);
+            // An offset set in code leaves the row showing the old one, yet the entry goes.
+            entries.ChangeOffset(2, 1);
+            entries.RemoveEntry("b.bmp", "MAGE", 1, EntriesCollection.Entry.EntryType.Item);
+
+            Assert.Equal(new[] { 1, 2 }, removed);
+            Assert.Equal(new[] { 3 }, entries.Entries.Keys);
         }
 
         [Fact]

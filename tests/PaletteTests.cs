@@ -53,6 +53,11 @@ namespace CalroNor.Tests
             AssertStartsWith(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "c"), FileFormats.HEX), Color.FromArgb(255, 128, 0), Color.FromArgb(16, 32, 48));
             AssertStartsWith(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "d"), FileFormats.Bitmap), Color.FromArgb(10, 20, 30), Color.FromArgb(40, 50, 60));
             AssertStartsWith(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "e")), Color.FromArgb(70, 80, 90), Color.FromArgb(100, 110, 120));
+            // A file that another program holds open for reading is read as well.
+            using (new FileStream(Path.Combine(folder, "b.pal"), FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                AssertStartsWith(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "b")), Color.FromArgb(0, 0, 255), Color.FromArgb(255, 255, 0));
+            }
             // A file without its format's header is not read, nor is one that does not exist.
             Assert.Null(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "f")));
             Assert.Null(PaletteParser.GetPaletteFromFileName(Path.Combine(folder, "g")));

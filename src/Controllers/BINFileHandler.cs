@@ -12,7 +12,7 @@ namespace CalroNor.Controllers
     /// </summary>
     public class BINFileHandler {
         // Non-public members
-        protected const string filename_validation = ".+(?i).BIN$";
+        protected const string filename_validation = @".+(?i)\.BIN$";
         protected string filePath;
         protected long length;
 
@@ -39,14 +39,14 @@ namespace CalroNor.Controllers
             if (String.IsNullOrEmpty(filepath)) {
                 throw new ArgumentNullException("No file selected");
             }
-            // The pattern is unanchored at the start and the dot before BIN matches any character,
-            // so a name ending in e.g. "xBIN" also passes.
+            // The pattern is unanchored at the start and needs a literal dot before BIN, so a name
+            // ending in e.g. "xBIN" is rejected.
             if (!new Regex(filename_validation).IsMatch(filepath)) {
                 throw new FormatException("Not a .BIN file: " + filepath);
             }
 
             try {
-                using (FileStream FileStream = new FileStream(filepath, FileMode.Open)) {
+                using (FileStream FileStream = new FileStream(filepath, FileMode.Open, FileAccess.Read)) {
                     if (FileStream.Length == 0) {
                         throw new ArgumentException("The .BIN file provided is empty:\n" + filepath);
                     }
@@ -100,9 +100,8 @@ namespace CalroNor.Controllers
                 return new byte[0];
             }
             byte[] ret = new byte[length];
-            // An offset at or past the last byte returns an all-zero array of the requested
-            // length.
-            if (offset < this.ByteStream.Length - 1) {
+            // An offset past the last byte returns an all-zero array of the requested length.
+            if (offset < this.ByteStream.Length) {
                 long boundedLength = length;
                 if(offset + length > this.ByteStream.Length) {
                     // Short reads at the end of file are zero-padded: length 10 at offset 95 of a

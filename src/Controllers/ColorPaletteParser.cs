@@ -106,7 +106,7 @@ namespace CalroNor.Controllers
                 try {
                     // Any image GDI+ can decode counts as a valid palette source; other exceptions
                     // than ArgumentException are not caught.
-                    Bitmap checkType = new Bitmap(stream);
+                    using (Bitmap checkType = new Bitmap(stream)) { }
                 } catch(ArgumentException e) {
                     return false;
                 }
@@ -288,7 +288,7 @@ namespace CalroNor.Controllers
                 if (paletteFormat == format.format || paletteFormat == FileFormats.ANY) {
                     string fullPath = filepath + "." + format.extension;
                     if (File.Exists(fullPath)) {
-                        using (FileStream stream = new FileStream(fullPath, FileMode.Open)) {
+                        using (FileStream stream = new FileStream(fullPath, FileMode.Open, FileAccess.Read)) {
                             if (format.Validate(stream) == true) {
                                 // Validation read the stream to the end, so it is rewound before
                                 // parsing.

@@ -163,7 +163,7 @@ namespace CalroNor.Controllers
                 // Directory mode builds names from a two-digit preset id, a three-digit item key,
                 // the preset name and the item name, e.g. id 4 and key 7 give "04007_...". File
                 // mode writes every image to the same path.
-                string path = args.Mode == ExtractMode.Directory ? Path.Combine(args.SavePath, view1.View1_GetSelectedPresetId().ToString().PadLeft(2,'0')+ selectedItems.ElementAt(idx).Key.ToString().PadLeft(3,'0')+"_" + view1.View1_GetSelectedPresetName() + "_" + selectedItems.ElementAt(idx).Value)+ ".BMP" : args.SavePath;
+                string path = args.Mode == ExtractMode.Directory ? Path.Combine(args.SavePath, view1.View1_GetSelectedPresetId().ToString().PadLeft(2,'0')+ selectedItems.ElementAtOrDefault(idx).Key.ToString().PadLeft(3,'0')+"_" + view1.View1_GetSelectedPresetName() + "_" + selectedItems.ElementAtOrDefault(idx).Value)+ ".BMP" : args.SavePath;
                 idx++;
                 try
                 {
@@ -172,6 +172,10 @@ namespace CalroNor.Controllers
                 catch (ArgumentNullException e)
                 {
                     view1.View1_PushError(e.Message);
+                }
+                finally
+                {
+                    img.Dispose();
                 }
             }
         }

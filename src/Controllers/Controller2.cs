@@ -103,11 +103,10 @@ namespace CalroNor.Controllers
 			{
 				
 				var stream = (new BINFileHandler(filepath)?.GetStream());
-				// The length is read before the null check, so a null stream fails here rather
-				// than being skipped.
-				view2.View2_PushBINFileSize(stream.Length);
+				// The length is read after the null check, so a null stream is skipped.
 				if (stream != null)
 				{
+					view2.View2_PushBINFileSize(stream.Length);
 					_outputBuffer.InsertBaseLayer(stream);
 					
 					view2.View2_PushBinPath(filepath);
@@ -153,14 +152,14 @@ namespace CalroNor.Controllers
 				if (view2.View2_BINExists() && view2.View2_GetBINPath() != null)
 				{
 
-					using (FileStream fs = new FileStream(view2.View2_GetBINPath(), FileMode.Open))
+					using (FileStream fs = new FileStream(view2.View2_GetBINPath(), FileMode.Open, FileAccess.Read))
 					{
 						using (var baseStream = new MemoryStream())
 						{
 							// The base stream is sized first so it keeps the preset size even if
-							// the file is shorter than the preset.
+							// the file is shorter or longer than the preset.
 							baseStream.SetLength(desiredSize);
-							fs.CopyTo(baseStream, desiredSize);
+							fs.Read(baseStream.GetBuffer(), 0, desiredSize);
 							_outputBuffer.InsertBaseLayer(baseStream);
 						}
 					}
@@ -237,8 +236,11 @@ namespace CalroNor.Controllers
 			// Without positive entry dimensions the preview is cleared.
 			if (buffer != null && dim.Width > 0 && dim.Height > 0)
 			{
-				Bitmap bmp = new Bitmap(BitmapConverter.BytesToBitmap(buffer.ToArray(), dim.Width, dim.Height));
-				view2.View2_PushPreviewImage(bmp);
+				using (Bitmap converted = BitmapConverter.BytesToBitmap(buffer.ToArray(), dim.Width, dim.Height))
+				{
+					Bitmap bmp = new Bitmap(converted);
+					view2.View2_PushPreviewImage(bmp);
+				}
 			}
 			else
 			{

@@ -160,7 +160,7 @@ namespace CalroNor.Controllers {
                         string result_path = args.SavePath;
                         // Example: preset 5, item 7, name "A", value "b" as PNG gives
                         // "05007_A_b.PNG". Ids longer than the pad width are kept as is.
-                        string file_name = view1.View1_GetSelectedPresetId().ToString().PadLeft(2, '0') + items.ElementAt(i).Key.ToString().PadLeft(3, '0') + "_" + view1.View1_GetSelectedPresetName() + "_" + items.ElementAt(i).Value + (args.Format == ImageFormat.Bmp ? ".BMP" : ".PNG");
+                        string file_name = view1.View1_GetSelectedPresetId().ToString().PadLeft(2, '0') + items.ElementAtOrDefault(i).Key.ToString().PadLeft(3, '0') + "_" + view1.View1_GetSelectedPresetName() + "_" + items.ElementAtOrDefault(i).Value + (args.Format == ImageFormat.Bmp ? ".BMP" : ".PNG");
 
                         // In file mode every bitmap writes to the same path, so with several
                         // bitmaps only the last one remains.
@@ -176,6 +176,9 @@ namespace CalroNor.Controllers {
                         }
                         catch (ArgumentNullException ex) {
                             view1.View1_PushError((ex as ArgumentNullException).Message);
+                        }
+                        finally {
+                            bmp.Dispose();
                         }
                     }
                 }

@@ -74,12 +74,11 @@ namespace CalroNor.Controllers {
 
             try {
 
-                // The buffer length is pushed before the null check, so a null stream would fail
-                // on the length call, not on the check.
+                // The buffer length is pushed after the null check, so a null stream is skipped.
                 MemoryStream buffer = new BINFileHandler(filepath)?.GetStream();
-                view2.View2_PushBINFileSize(buffer.Length);
 
                 if (buffer != null) {
+                    view2.View2_PushBINFileSize(buffer.Length);
                     _outputBuffer.InsertBaseLayer(buffer);
                     view2.View2_PushBinPath(filepath);
                 }
@@ -117,9 +116,10 @@ namespace CalroNor.Controllers {
                     length = BitmapConverter.RectToHex(new byte[length], new Hex().BitMask).Length;
                 }
 
-                // In case base layer has somehow went missing, insert a blank entry
+                // In case base layer has somehow went missing, insert a blank entry. The file's
+                // first bytes fill the base of the preset's length, and a shorter file leaves zeros.
                 if (view2.View2_BINExists() && !string.IsNullOrEmpty(view2.View2_GetBINPath()))
-                    using (FileStream fs = new FileStream(view2.View2_GetBINPath(), FileMode.Open)) { using (MemoryStream baseLayer = new MemoryStream()) { baseLayer.SetLength(length); fs.CopyTo(baseLayer, length); _outputBuffer.InsertBaseLayer(baseLayer); } }
+                    using (FileStream fs = new FileStream(view2.View2_GetBINPath(), FileMode.Open, FileAccess.Read)) { using (MemoryStream baseLayer = new MemoryStream()) { baseLayer.SetLength(length); fs.Read(baseLayer.GetBuffer(), 0, length); _outputBuffer.InsertBaseLayer(baseLayer); } }
                 else
                     InsertBlankBaseLayer(length);
             }
@@ -198,8 +198,10 @@ namespace CalroNor.Controllers {
 
             // Make sure the entry isn't empty and that the buffer isn't in invalid state
             if (streamBuffer != null && entries.Width > 0 && entries.Height > 0) {
-                Bitmap outputBmp = new Bitmap((Image)BitmapConverter.BytesToBitmap(streamBuffer.ToArray(), entries.Width, entries.Height, importPreviewPalette));
-                view2.View2_PushPreviewImage(outputBmp);
+                using (Bitmap converted = BitmapConverter.BytesToBitmap(streamBuffer.ToArray(), entries.Width, entries.Height, importPreviewPalette)) {
+                    Bitmap outputBmp = new Bitmap((Image)converted);
+                    view2.View2_PushPreviewImage(outputBmp);
+                }
             }
             else
                 view2.View2_PushPreviewImage(null);

@@ -163,8 +163,10 @@ namespace CalroNor.Controllers {
             ByteStream.Seek(offset, SeekOrigin.Begin);
 
             // Layers are written in list order, so later layers overwrite earlier ones where they
-            // overlap.
-            ByteStream.Write(layer.ToArray(), 0, (int)copyLimit);
+            // overlap. A layer with nothing to copy writes nothing, since even an empty write past
+            // the end would lengthen the stream.
+            if (copyLimit > 0)
+                ByteStream.Write(layer.ToArray(), 0, (int)copyLimit);
         }
 
         /// <summary>
