@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Configuration.Assemblies;
-using System.Security.Permissions;
 
 using CalroNor.Properties;
 using CalroNor.Controllers;

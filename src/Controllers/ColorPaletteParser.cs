@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Security.Cryptography;
 
 namespace CalroNor.Controllers
 {

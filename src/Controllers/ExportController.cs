@@ -1,6 +1,4 @@
 using CalroNor;
-using CalroNor;
-using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

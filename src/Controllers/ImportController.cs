@@ -1,15 +1,10 @@
 using CalroNor;
-using CalroNor;
 using System.IO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows;
 using System.Drawing;
-using static CalroNor.Controllers.OutputBuffer;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Timers;
 using System.Windows.Forms;
 
 namespace CalroNor.Controllers {
