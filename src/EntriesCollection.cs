@@ -174,7 +174,7 @@ namespace CalroNor
 		{
 			var removal_indices = new List<int>();
 			// Key 0 is skipped so the BIN survives clearing the table.
-			foreach (KeyValuePair<int, Entry> e in entries.Where(e => e.Key != 0).Select(e => e))
+			foreach (KeyValuePair<int, Entry> e in entries.Where(e => e.Key != 0))
 			{
 				removal_indices.Add(e.Key);
 			}
@@ -420,7 +420,7 @@ namespace CalroNor
 		{
 			// Entries come back sorted by key, so the BIN at key 0 comes first, then the rest in
 			// insertion order.
-			return entries?.OrderBy(x => x.Key).Select(x => x.Value).ToList() ?? null;
+			return entries?.OrderBy(x => x.Key).Select(x => x.Value).ToList();
 		}
 
 		public Entry GetBIN()
@@ -475,7 +475,7 @@ namespace CalroNor
 			}
 			// Removal goes ahead only when the four controls share one row and sit in four
 			// different columns.
-			if (controls != null && controls.Length == 4 && controls.Select(c => TableLayoutPanel.GetCellPosition(c).Row)?.Distinct().Count() == 1 && controls.Select(c => TableLayoutPanel.GetCellPosition(c).Column)?.Distinct().Count() == (int)4)
+			if (controls != null && controls.Length == 4 && controls.Select(c => TableLayoutPanel.GetCellPosition(c).Row)?.Distinct().Count() == 1 && controls.Select(c => TableLayoutPanel.GetCellPosition(c).Column)?.Distinct().Count() == 4)
 			{
 				int row_index = controls.Select(c => TableLayoutPanel.GetCellPosition(c).Row).Distinct().First();
 				TableLayoutPanel.SuspendLayout();

@@ -387,7 +387,7 @@ namespace CalroNor
 
         public long View1_GetWidth()
         {
-            return View1_GetSelectedPreset()?.ItemDimensions?.BoundingBox.Width ?? 0; ;
+            return View1_GetSelectedPreset()?.ItemDimensions?.BoundingBox.Width ?? 0;
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace CalroNor
         /// </summary>
         public Dictionary<int, string> View1_GetSelectedItems(bool noneisall = true)
         {
-            Dictionary<int, string> selection = new Dictionary<int, string>(); ;
+            Dictionary<int, string> selection = new Dictionary<int, string>();
 
             if (View1_NoItemsSelected() && noneisall)
             {
@@ -654,7 +654,7 @@ namespace CalroNor
 
                 Rect new_item_size = new Rect(width:itemWidth, height: (uint)itemHeight);
 
-                Preset customRect = this.Presets?.GetPresetFromName(CUSTOM_RECT) ?? null;
+                Preset customRect = this.Presets?.GetPresetFromName(CUSTOM_RECT);
 
                 if (customRect != null)
                 {
@@ -676,7 +676,7 @@ namespace CalroNor
         {
             if (View1_CustomRectSelected())
             {
-                Preset customRect = this.Presets?.GetPresetFromName(CUSTOM_RECT) ?? null;
+                Preset customRect = this.Presets?.GetPresetFromName(CUSTOM_RECT);
 
                 if (customRect != null)
                 {
@@ -1025,7 +1025,7 @@ namespace CalroNor
             }
             else
             {
-                TAB1_FormatWarningIcon.Visible = false;;
+                TAB1_FormatWarningIcon.Visible = false;
             }
         }
 
@@ -1118,7 +1118,7 @@ namespace CalroNor
 
             if (item_bb != BoundBox.Empty)
             {
-                return new Rectangle(0, 0, (int)item_bb.Width, ((int)item_bb.Height) * ((int)search.MaxIndex + 1));
+                return new Rectangle(0, 0, (int)item_bb.Width, ((int)item_bb.Height) * (search.MaxIndex + 1));
             }
 
             return Rectangle.Empty;
@@ -1215,7 +1215,7 @@ namespace CalroNor
         {
             // The value 0 is shown as an empty size, which happens when no preset is selected or
             // the name is unknown.
-            TAB2_ItemSizeLabel.Text = "Item length: " + ((byteSize.ToString() == 0.ToString()) ? "" : (byteSize.ToString() + " bytes"));
+            TAB2_ItemSizeLabel.Text = "Item length: " + (byteSize == 0 ? "" : (byteSize + " bytes"));
         }
         #endregion IView2
 
@@ -1595,7 +1595,7 @@ namespace CalroNor
                 // The default name is the preset id padded to two digits, then "FUL_", the preset
                 // name, and the format name in upper case. For example, id 3 gives
                 // "03FUL_name.PNG".
-                TAB1_BMPSaveFileDialog.FileName = View1_GetSelectedPresetId().ToString().PadLeft(2,'0') + "FUL_" + View1_GetSelectedPresetName() + "." + Export_Last_Format.ToString().ToUpper();
+                TAB1_BMPSaveFileDialog.FileName = View1_GetSelectedPresetId().PadLeft(2,'0') + "FUL_" + View1_GetSelectedPresetName() + "." + Export_Last_Format.ToString().ToUpper();
                 // FilterIndex is 1-based: 1 is BMP and 2 is PNG, in the order given by the
                 // dialog's Filter.
                 TAB1_BMPSaveFileDialog.FilterIndex = Export_Last_Format == ImageFormat.Bmp ? 1 : 2;

@@ -267,7 +267,6 @@ namespace CalroNor.Controllers
         private static byte[] ConvertBitmapFormat(Bitmap bmp, ColorPalette palette)
         {
             ColorCache cache = new ColorCache();
-            PaletteWrap wrapper = new PaletteWrap(palette);
             byte[] new_array = new byte[Math.Abs(bmp.Width) * bmp.Height];
             for (int i = 0; i < bmp.Height; i++)
             {
@@ -277,8 +276,6 @@ namespace CalroNor.Controllers
                 }
             }
 
-            int count = cache.ColorCount;
-            int pairs = cache.UniquePairs;
             return new_array;
         }
 

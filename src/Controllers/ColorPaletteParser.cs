@@ -106,7 +106,7 @@ namespace CalroNor.Controllers
                     // Any image GDI+ can decode counts as a valid palette source; other exceptions
                     // than ArgumentException are not caught.
                     using (Bitmap checkType = new Bitmap(stream)) { }
-                } catch(ArgumentException e) {
+                } catch(ArgumentException) {
                     return false;
                 }
                 return true;

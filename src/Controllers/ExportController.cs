@@ -45,9 +45,9 @@ namespace CalroNor.Controllers {
             }
             catch (FileNotFoundException) { view1?.View1_PushError("Couldn't find the file"); }
             catch (FileLoadException) { view1?.View1_PushError("Couldn't load the file"); }
-            catch (ArgumentNullException ane) { view1?.View1_PushError((ane as ArgumentNullException).Message); }
-            catch (FormatException fe) { view1?.View1_PushError((fe as FormatException).Message); }
-            catch (ArgumentException ae) { view1?.View1_PushError((ae as ArgumentException).Message); }
+            catch (ArgumentNullException ane) { view1?.View1_PushError(ane.Message); }
+            catch (FormatException fe) { view1?.View1_PushError(fe.Message); }
+            catch (ArgumentException ae) { view1?.View1_PushError(ae.Message); }
         }
 
         public void ItemSelectionChangedHandler(bool preview_disabled) {
@@ -77,7 +77,7 @@ namespace CalroNor.Controllers {
 
                 int width = (int)view1.View1_GetWidth();
                 int height = (int)view1.View1_GetHeight();
-                subarray_length = (long)view1.View1_GetItemLength();
+                subarray_length = view1.View1_GetItemLength();
 
                 if (width > 0 && height > 0 && subarray_length > 0) {
 
@@ -90,10 +90,9 @@ namespace CalroNor.Controllers {
 
                     foreach (KeyValuePair<int, string> item in items) {
 
-                        // preview_offset shenanigans
                         offset = subarray_length * item.Key;
 
-                        // Temporary three-case switch for indexed/rectangular, undefined, and hex image formats
+                        // One case each for indexed/rectangular, undefined, and hex image formats
                         switch (format) {
 
                             case PresetFormat.Rectangle:
@@ -158,7 +157,7 @@ namespace CalroNor.Controllers {
                         string result_path = args.SavePath;
                         // Example: preset 5, item 7, name "A", value "b" as PNG gives
                         // "05007_A_b.PNG". Ids longer than the pad width are kept as is.
-                        string file_name = view1.View1_GetSelectedPresetId().ToString().PadLeft(2, '0') + items.ElementAtOrDefault(i).Key.ToString().PadLeft(3, '0') + "_" + view1.View1_GetSelectedPresetName() + "_" + items.ElementAtOrDefault(i).Value + (args.Format == ImageFormat.Bmp ? ".BMP" : ".PNG");
+                        string file_name = view1.View1_GetSelectedPresetId().PadLeft(2, '0') + items.ElementAtOrDefault(i).Key.ToString().PadLeft(3, '0') + "_" + view1.View1_GetSelectedPresetName() + "_" + items.ElementAtOrDefault(i).Value + (args.Format == ImageFormat.Bmp ? ".BMP" : ".PNG");
 
                         // In file mode every bitmap writes to the same path, so with several
                         // bitmaps only the last one remains.
@@ -173,7 +172,7 @@ namespace CalroNor.Controllers {
                             BitmapConverter.SaveBitmapToFile(bmp, export_path, args.Format);
                         }
                         catch (ArgumentNullException ex) {
-                            view1.View1_PushError((ex as ArgumentNullException).Message);
+                            view1.View1_PushError(ex.Message);
                         }
                         finally {
                             bmp.Dispose();

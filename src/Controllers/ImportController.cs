@@ -80,9 +80,9 @@ namespace CalroNor.Controllers {
             }
             catch (FileNotFoundException) { view2?.View2_PushError("Couldn't find the file."); }
             catch (FileLoadException) { view2?.View2_PushError("Couldn't load the file."); }
-            catch (ArgumentNullException ane) { view2?.View2_PushError((ane as ArgumentNullException).Message); }
-            catch (FormatException fe) { view2?.View2_PushError((fe as FormatException).Message); }
-            catch (ArgumentException ae) { view2?.View2_PushError((ae as ArgumentException).Message); }
+            catch (ArgumentNullException ane) { view2?.View2_PushError(ane.Message); }
+            catch (FormatException fe) { view2?.View2_PushError(fe.Message); }
+            catch (ArgumentException ae) { view2?.View2_PushError(ae.Message); }
 
             // This runs even after an error is shown, so the preview always reflects the buffer's
             // current state.
@@ -194,7 +194,7 @@ namespace CalroNor.Controllers {
             // Make sure the entry isn't empty and that the buffer isn't in invalid state
             if (streamBuffer != null && entries.Width > 0 && entries.Height > 0) {
                 using (Bitmap converted = BitmapConverter.BytesToBitmap(streamBuffer.ToArray(), entries.Width, entries.Height, importPreviewPalette)) {
-                    Bitmap outputBmp = new Bitmap((Image)converted);
+                    Bitmap outputBmp = new Bitmap(converted);
                     view2.View2_PushPreviewImage(outputBmp);
                 }
             }
