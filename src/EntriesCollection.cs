@@ -24,10 +24,10 @@ namespace CalroNor
 		private int lifetime_index;
 		private Dictionary<int, Entry> entries;
 
-		public EntriesCollection(TableLayoutPanel _TableLayoutPanel)
+		public EntriesCollection(TableLayoutPanel tableLayoutPanel)
 		{
 			entries = new Dictionary<int, Entry>();
-			TableLayoutPanel = _TableLayoutPanel;
+			TableLayoutPanel = tableLayoutPanel;
 		}
 
 		public void AddEntry(string filepath, string name, int offset, Entry.EntryType type, ToolTip tooltip = null, bool suppress_events = false)

@@ -58,27 +58,27 @@ namespace CalroNor
             this.TAB2 = new System.Windows.Forms.TabPage();
             this.TAB2_TopmostTable = new System.Windows.Forms.TableLayoutPanel();
             this.TAB2_PreviewTable = new System.Windows.Forms.TableLayoutPanel();
-            this.TAB2_PreviewHeaderFLow = new System.Windows.Forms.FlowLayoutPanel();
+            this.TAB2_PreviewHeaderFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_PreviewHeaderLabel = new System.Windows.Forms.Label();
             this.TAB2_PreviewDisplayFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_PreviewPictureBox = new System.Windows.Forms.PictureBox();
             this.TAB2_LeftFlow = new System.Windows.Forms.FlowLayoutPanel();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.TAB2_SourceGroupBox = new System.Windows.Forms.GroupBox();
             this.TAB2_UpperFlow = new System.Windows.Forms.FlowLayoutPanel();
-            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.TAB2_SelectBMPFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_SelectBMPButton = new System.Windows.Forms.Button();
-            this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
+            this.TAB2_InjectionFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_InjectionButton = new System.Windows.Forms.Button();
-            this.flowLayoutPanel3 = new System.Windows.Forms.FlowLayoutPanel();
+            this.TAB2_InjectionFileFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_InjectionRemoveButton = new System.Windows.Forms.Button();
             this.TAB2_InjectionFilepathLabel = new System.Windows.Forms.Label();
             this.TAB2_InjectionFileSizeLabel = new System.Windows.Forms.Label();
-            this.TAB2_EntriesMangementGroupBox = new System.Windows.Forms.GroupBox();
+            this.TAB2_EntriesManagementGroupBox = new System.Windows.Forms.GroupBox();
             this.TAB2_EntriesFlow = new System.Windows.Forms.FlowLayoutPanel();
             this.TAB2_EntriesTable_header = new System.Windows.Forms.TableLayoutPanel();
             this.TAB2_EntriesHeaderOffsetLabel = new System.Windows.Forms.Label();
             this.TAB2_EntriesHeaderItemNameLabel = new System.Windows.Forms.Label();
-            this.TAB2_EntriesHeaderFIlePathLabel = new System.Windows.Forms.Label();
+            this.TAB2_EntriesHeaderFilePathLabel = new System.Windows.Forms.Label();
             this.TAB2_EntriesRemoveAllButton = new System.Windows.Forms.Button();
             this.TAB2_EntriesTable_Contents = new System.Windows.Forms.TableLayoutPanel();
             this.TAB2_InjectionGroup = new System.Windows.Forms.GroupBox();
@@ -93,7 +93,7 @@ namespace CalroNor
             this.ToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.TAB2_BMPOpenFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.TAB2_BINOpenFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.TAB2_SaveBINDIalog = new System.Windows.Forms.SaveFileDialog();
+            this.TAB2_SaveBINDialog = new System.Windows.Forms.SaveFileDialog();
             this.TAB1_BMPMassFolderDialog = new dnGREP.FileFolderDialog();
             this.MainTab.SuspendLayout();
             this.TAB1.SuspendLayout();
@@ -114,16 +114,16 @@ namespace CalroNor
             this.TAB2.SuspendLayout();
             this.TAB2_TopmostTable.SuspendLayout();
             this.TAB2_PreviewTable.SuspendLayout();
-            this.TAB2_PreviewHeaderFLow.SuspendLayout();
+            this.TAB2_PreviewHeaderFlow.SuspendLayout();
             this.TAB2_PreviewDisplayFlow.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TAB2_PreviewPictureBox)).BeginInit();
             this.TAB2_LeftFlow.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.TAB2_SourceGroupBox.SuspendLayout();
             this.TAB2_UpperFlow.SuspendLayout();
-            this.flowLayoutPanel1.SuspendLayout();
-            this.flowLayoutPanel2.SuspendLayout();
-            this.flowLayoutPanel3.SuspendLayout();
-            this.TAB2_EntriesMangementGroupBox.SuspendLayout();
+            this.TAB2_SelectBMPFlow.SuspendLayout();
+            this.TAB2_InjectionFlow.SuspendLayout();
+            this.TAB2_InjectionFileFlow.SuspendLayout();
+            this.TAB2_EntriesManagementGroupBox.SuspendLayout();
             this.TAB2_EntriesFlow.SuspendLayout();
             this.TAB2_EntriesTable_header.SuspendLayout();
             this.TAB2_InjectionGroup.SuspendLayout();
@@ -380,7 +380,7 @@ namespace CalroNor
             this.TAB1_ExportFormatCombo.Name = "TAB1_ExportFormatCombo";
             this.TAB1_ExportFormatCombo.Size = new System.Drawing.Size(50, 21);
             this.TAB1_ExportFormatCombo.TabIndex = 103;
-            this.TAB1_ExportFormatCombo.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.TAB1_ExportFormatCombo.SelectedIndexChanged += new System.EventHandler(this.TAB1_ExportFormatCombo_SelectedIndexChanged);
             // 
             // TAB1_CustomSettingsGroupBox
             // 
@@ -454,7 +454,7 @@ namespace CalroNor
             this.TAB1_CustomWidthUpDown.Size = new System.Drawing.Size(73, 20);
             this.TAB1_CustomWidthUpDown.TabIndex = 0;
             this.TAB1_CustomWidthUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.TAB1_CustomWidthUpDown.ValueChanged += new System.EventHandler(this.TAB1_CustomWidthUpDown_ValueChanged_1);
+            this.TAB1_CustomWidthUpDown.ValueChanged += new System.EventHandler(this.TAB1_CustomWidthUpDown_ValueChanged);
             // 
             // TAB1_ItemsFlow
             // 
@@ -484,7 +484,7 @@ namespace CalroNor
             this.TAB1_NumItemsUpDown.Size = new System.Drawing.Size(74, 20);
             this.TAB1_NumItemsUpDown.TabIndex = 0;
             this.TAB1_NumItemsUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.TAB1_NumItemsUpDown.ValueChanged += new System.EventHandler(this.TAB1_NumItemsUpDown_ValueChanged_1);
+            this.TAB1_NumItemsUpDown.ValueChanged += new System.EventHandler(this.TAB1_NumItemsUpDown_ValueChanged);
             // 
             // TAB1_FactorsLabel
             // 
@@ -590,7 +590,7 @@ namespace CalroNor
             this.TAB2_PreviewTable.BackColor = System.Drawing.Color.Transparent;
             this.TAB2_PreviewTable.ColumnCount = 1;
             this.TAB2_PreviewTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.TAB2_PreviewTable.Controls.Add(this.TAB2_PreviewHeaderFLow, 0, 0);
+            this.TAB2_PreviewTable.Controls.Add(this.TAB2_PreviewHeaderFlow, 0, 0);
             this.TAB2_PreviewTable.Controls.Add(this.TAB2_PreviewDisplayFlow, 0, 1);
             this.TAB2_PreviewTable.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TAB2_PreviewTable.Location = new System.Drawing.Point(473, 3);
@@ -601,15 +601,15 @@ namespace CalroNor
             this.TAB2_PreviewTable.Size = new System.Drawing.Size(304, 618);
             this.TAB2_PreviewTable.TabIndex = 1;
             // 
-            // TAB2_PreviewHeaderFLow
+            // TAB2_PreviewHeaderFlow
             // 
-            this.TAB2_PreviewHeaderFLow.BackColor = System.Drawing.Color.LightGray;
-            this.TAB2_PreviewHeaderFLow.Controls.Add(this.TAB2_PreviewHeaderLabel);
-            this.TAB2_PreviewHeaderFLow.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.TAB2_PreviewHeaderFLow.Location = new System.Drawing.Point(3, 3);
-            this.TAB2_PreviewHeaderFLow.Name = "TAB2_PreviewHeaderFLow";
-            this.TAB2_PreviewHeaderFLow.Size = new System.Drawing.Size(298, 18);
-            this.TAB2_PreviewHeaderFLow.TabIndex = 0;
+            this.TAB2_PreviewHeaderFlow.BackColor = System.Drawing.Color.LightGray;
+            this.TAB2_PreviewHeaderFlow.Controls.Add(this.TAB2_PreviewHeaderLabel);
+            this.TAB2_PreviewHeaderFlow.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TAB2_PreviewHeaderFlow.Location = new System.Drawing.Point(3, 3);
+            this.TAB2_PreviewHeaderFlow.Name = "TAB2_PreviewHeaderFlow";
+            this.TAB2_PreviewHeaderFlow.Size = new System.Drawing.Size(298, 18);
+            this.TAB2_PreviewHeaderFlow.TabIndex = 0;
             // 
             // TAB2_PreviewHeaderLabel
             // 
@@ -644,8 +644,8 @@ namespace CalroNor
             // TAB2_LeftFlow
             // 
             this.TAB2_LeftFlow.BackColor = System.Drawing.Color.Transparent;
-            this.TAB2_LeftFlow.Controls.Add(this.groupBox1);
-            this.TAB2_LeftFlow.Controls.Add(this.TAB2_EntriesMangementGroupBox);
+            this.TAB2_LeftFlow.Controls.Add(this.TAB2_SourceGroupBox);
+            this.TAB2_LeftFlow.Controls.Add(this.TAB2_EntriesManagementGroupBox);
             this.TAB2_LeftFlow.Controls.Add(this.TAB2_InjectionGroup);
             this.TAB2_LeftFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TAB2_LeftFlow.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
@@ -655,35 +655,35 @@ namespace CalroNor
             this.TAB2_LeftFlow.TabIndex = 0;
             this.TAB2_LeftFlow.WrapContents = false;
             // 
-            // groupBox1
+            // TAB2_SourceGroupBox
             // 
-            this.groupBox1.Controls.Add(this.TAB2_UpperFlow);
-            this.groupBox1.Location = new System.Drawing.Point(3, 3);
-            this.groupBox1.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(446, 89);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Source";
+            this.TAB2_SourceGroupBox.Controls.Add(this.TAB2_UpperFlow);
+            this.TAB2_SourceGroupBox.Location = new System.Drawing.Point(3, 3);
+            this.TAB2_SourceGroupBox.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.TAB2_SourceGroupBox.Name = "TAB2_SourceGroupBox";
+            this.TAB2_SourceGroupBox.Size = new System.Drawing.Size(446, 89);
+            this.TAB2_SourceGroupBox.TabIndex = 0;
+            this.TAB2_SourceGroupBox.TabStop = false;
+            this.TAB2_SourceGroupBox.Text = "Source";
             // 
             // TAB2_UpperFlow
             // 
-            this.TAB2_UpperFlow.Controls.Add(this.flowLayoutPanel1);
-            this.TAB2_UpperFlow.Controls.Add(this.flowLayoutPanel2);
+            this.TAB2_UpperFlow.Controls.Add(this.TAB2_SelectBMPFlow);
+            this.TAB2_UpperFlow.Controls.Add(this.TAB2_InjectionFlow);
             this.TAB2_UpperFlow.Location = new System.Drawing.Point(3, 14);
             this.TAB2_UpperFlow.Name = "TAB2_UpperFlow";
             this.TAB2_UpperFlow.Size = new System.Drawing.Size(458, 91);
             this.TAB2_UpperFlow.TabIndex = 0;
             // 
-            // flowLayoutPanel1
+            // TAB2_SelectBMPFlow
             // 
-            this.flowLayoutPanel1.Controls.Add(this.TAB2_SelectBMPButton);
-            this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(3, 3);
-            this.flowLayoutPanel1.Margin = new System.Windows.Forms.Padding(3, 3, 1, 3);
-            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Size = new System.Drawing.Size(217, 74);
-            this.flowLayoutPanel1.TabIndex = 0;
+            this.TAB2_SelectBMPFlow.Controls.Add(this.TAB2_SelectBMPButton);
+            this.TAB2_SelectBMPFlow.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.TAB2_SelectBMPFlow.Location = new System.Drawing.Point(3, 3);
+            this.TAB2_SelectBMPFlow.Margin = new System.Windows.Forms.Padding(3, 3, 1, 3);
+            this.TAB2_SelectBMPFlow.Name = "TAB2_SelectBMPFlow";
+            this.TAB2_SelectBMPFlow.Size = new System.Drawing.Size(217, 74);
+            this.TAB2_SelectBMPFlow.TabIndex = 0;
             // 
             // TAB2_SelectBMPButton
             // 
@@ -698,17 +698,17 @@ namespace CalroNor
             this.TAB2_SelectBMPButton.UseVisualStyleBackColor = true;
             this.TAB2_SelectBMPButton.Click += new System.EventHandler(this.TAB2_SelectBMPButton_Click);
             // 
-            // flowLayoutPanel2
+            // TAB2_InjectionFlow
             // 
-            this.flowLayoutPanel2.Controls.Add(this.TAB2_InjectionButton);
-            this.flowLayoutPanel2.Controls.Add(this.flowLayoutPanel3);
-            this.flowLayoutPanel2.Controls.Add(this.TAB2_InjectionFileSizeLabel);
-            this.flowLayoutPanel2.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
-            this.flowLayoutPanel2.Location = new System.Drawing.Point(222, 3);
-            this.flowLayoutPanel2.Margin = new System.Windows.Forms.Padding(1, 3, 3, 3);
-            this.flowLayoutPanel2.Name = "flowLayoutPanel2";
-            this.flowLayoutPanel2.Size = new System.Drawing.Size(217, 74);
-            this.flowLayoutPanel2.TabIndex = 1;
+            this.TAB2_InjectionFlow.Controls.Add(this.TAB2_InjectionButton);
+            this.TAB2_InjectionFlow.Controls.Add(this.TAB2_InjectionFileFlow);
+            this.TAB2_InjectionFlow.Controls.Add(this.TAB2_InjectionFileSizeLabel);
+            this.TAB2_InjectionFlow.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.TAB2_InjectionFlow.Location = new System.Drawing.Point(222, 3);
+            this.TAB2_InjectionFlow.Margin = new System.Windows.Forms.Padding(1, 3, 3, 3);
+            this.TAB2_InjectionFlow.Name = "TAB2_InjectionFlow";
+            this.TAB2_InjectionFlow.Size = new System.Drawing.Size(217, 74);
+            this.TAB2_InjectionFlow.TabIndex = 1;
             // 
             // TAB2_InjectionButton
             // 
@@ -722,15 +722,15 @@ namespace CalroNor
             this.TAB2_InjectionButton.UseVisualStyleBackColor = true;
             this.TAB2_InjectionButton.Click += new System.EventHandler(this.TAB2_InjectionButton_Click);
             // 
-            // flowLayoutPanel3
+            // TAB2_InjectionFileFlow
             // 
-            this.flowLayoutPanel3.Controls.Add(this.TAB2_InjectionRemoveButton);
-            this.flowLayoutPanel3.Controls.Add(this.TAB2_InjectionFilepathLabel);
-            this.flowLayoutPanel3.Location = new System.Drawing.Point(0, 29);
-            this.flowLayoutPanel3.Margin = new System.Windows.Forms.Padding(0, 1, 0, 0);
-            this.flowLayoutPanel3.Name = "flowLayoutPanel3";
-            this.flowLayoutPanel3.Size = new System.Drawing.Size(218, 23);
-            this.flowLayoutPanel3.TabIndex = 36;
+            this.TAB2_InjectionFileFlow.Controls.Add(this.TAB2_InjectionRemoveButton);
+            this.TAB2_InjectionFileFlow.Controls.Add(this.TAB2_InjectionFilepathLabel);
+            this.TAB2_InjectionFileFlow.Location = new System.Drawing.Point(0, 29);
+            this.TAB2_InjectionFileFlow.Margin = new System.Windows.Forms.Padding(0, 1, 0, 0);
+            this.TAB2_InjectionFileFlow.Name = "TAB2_InjectionFileFlow";
+            this.TAB2_InjectionFileFlow.Size = new System.Drawing.Size(218, 23);
+            this.TAB2_InjectionFileFlow.TabIndex = 36;
             // 
             // TAB2_InjectionRemoveButton
             // 
@@ -750,7 +750,7 @@ namespace CalroNor
             this.TAB2_InjectionRemoveButton.TabIndex = 1;
             this.ToolTip.SetToolTip(this.TAB2_InjectionRemoveButton, "Remove the contents of the selected .BIN file from the buffer. \r\nThis will not remove other entries.");
             this.TAB2_InjectionRemoveButton.UseVisualStyleBackColor = false;
-            this.TAB2_InjectionRemoveButton.Click += new System.EventHandler(this.TAB2_InjectionRemoveButton_Click_1);
+            this.TAB2_InjectionRemoveButton.Click += new System.EventHandler(this.TAB2_InjectionRemoveButton_Click);
             // 
             // TAB2_InjectionFilepathLabel
             // 
@@ -773,18 +773,18 @@ namespace CalroNor
             this.TAB2_InjectionFileSizeLabel.TabIndex = 35;
             this.TAB2_InjectionFileSizeLabel.Text = "File length:";
             // 
-            // TAB2_EntriesMangementGroupBox
+            // TAB2_EntriesManagementGroupBox
             // 
-            this.TAB2_EntriesMangementGroupBox.Controls.Add(this.TAB2_EntriesFlow);
-            this.TAB2_EntriesMangementGroupBox.Location = new System.Drawing.Point(3, 92);
-            this.TAB2_EntriesMangementGroupBox.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);
-            this.TAB2_EntriesMangementGroupBox.Name = "TAB2_EntriesMangementGroupBox";
-            this.TAB2_EntriesMangementGroupBox.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
-            this.TAB2_EntriesMangementGroupBox.Size = new System.Drawing.Size(446, 345);
-            this.TAB2_EntriesMangementGroupBox.TabIndex = 1;
-            this.TAB2_EntriesMangementGroupBox.TabStop = false;
-            this.TAB2_EntriesMangementGroupBox.Text = "Items management";
-            this.ToolTip.SetToolTip(this.TAB2_EntriesMangementGroupBox, "Overlapping entries will be drawn in the other they were added into the table. \r\n");
+            this.TAB2_EntriesManagementGroupBox.Controls.Add(this.TAB2_EntriesFlow);
+            this.TAB2_EntriesManagementGroupBox.Location = new System.Drawing.Point(3, 92);
+            this.TAB2_EntriesManagementGroupBox.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.TAB2_EntriesManagementGroupBox.Name = "TAB2_EntriesManagementGroupBox";
+            this.TAB2_EntriesManagementGroupBox.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.TAB2_EntriesManagementGroupBox.Size = new System.Drawing.Size(446, 345);
+            this.TAB2_EntriesManagementGroupBox.TabIndex = 1;
+            this.TAB2_EntriesManagementGroupBox.TabStop = false;
+            this.TAB2_EntriesManagementGroupBox.Text = "Items management";
+            this.ToolTip.SetToolTip(this.TAB2_EntriesManagementGroupBox, "Overlapping entries will be drawn in the other they were added into the table. \r\n");
             // 
             // TAB2_EntriesFlow
             // 
@@ -806,7 +806,7 @@ namespace CalroNor
             this.TAB2_EntriesTable_header.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 66F));
             this.TAB2_EntriesTable_header.Controls.Add(this.TAB2_EntriesHeaderOffsetLabel, 3, 0);
             this.TAB2_EntriesTable_header.Controls.Add(this.TAB2_EntriesHeaderItemNameLabel, 2, 0);
-            this.TAB2_EntriesTable_header.Controls.Add(this.TAB2_EntriesHeaderFIlePathLabel, 1, 0);
+            this.TAB2_EntriesTable_header.Controls.Add(this.TAB2_EntriesHeaderFilePathLabel, 1, 0);
             this.TAB2_EntriesTable_header.Controls.Add(this.TAB2_EntriesRemoveAllButton, 0, 0);
             this.TAB2_EntriesTable_header.GrowStyle = System.Windows.Forms.TableLayoutPanelGrowStyle.FixedSize;
             this.TAB2_EntriesTable_header.Location = new System.Drawing.Point(3, 0);
@@ -846,19 +846,19 @@ namespace CalroNor
             this.TAB2_EntriesHeaderItemNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.ToolTip.SetToolTip(this.TAB2_EntriesHeaderItemNameLabel, "Name of the item if recognized from the selected preset.\r\nAn unrecognized item will be placed at offset 0.");
             // 
-            // TAB2_EntriesHeaderFIlePathLabel
+            // TAB2_EntriesHeaderFilePathLabel
             // 
-            this.TAB2_EntriesHeaderFIlePathLabel.AutoSize = true;
-            this.TAB2_EntriesHeaderFIlePathLabel.BackColor = System.Drawing.Color.LightGray;
-            this.TAB2_EntriesHeaderFIlePathLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.TAB2_EntriesHeaderFIlePathLabel.Location = new System.Drawing.Point(26, 0);
-            this.TAB2_EntriesHeaderFIlePathLabel.Margin = new System.Windows.Forms.Padding(0, 0, 0, 5);
-            this.TAB2_EntriesHeaderFIlePathLabel.Name = "TAB2_EntriesHeaderFIlePathLabel";
-            this.TAB2_EntriesHeaderFIlePathLabel.Size = new System.Drawing.Size(200, 21);
-            this.TAB2_EntriesHeaderFIlePathLabel.TabIndex = 9;
-            this.TAB2_EntriesHeaderFIlePathLabel.Text = "file ";
-            this.TAB2_EntriesHeaderFIlePathLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.ToolTip.SetToolTip(this.TAB2_EntriesHeaderFIlePathLabel, "Path to the imported file.");
+            this.TAB2_EntriesHeaderFilePathLabel.AutoSize = true;
+            this.TAB2_EntriesHeaderFilePathLabel.BackColor = System.Drawing.Color.LightGray;
+            this.TAB2_EntriesHeaderFilePathLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TAB2_EntriesHeaderFilePathLabel.Location = new System.Drawing.Point(26, 0);
+            this.TAB2_EntriesHeaderFilePathLabel.Margin = new System.Windows.Forms.Padding(0, 0, 0, 5);
+            this.TAB2_EntriesHeaderFilePathLabel.Name = "TAB2_EntriesHeaderFilePathLabel";
+            this.TAB2_EntriesHeaderFilePathLabel.Size = new System.Drawing.Size(200, 21);
+            this.TAB2_EntriesHeaderFilePathLabel.TabIndex = 9;
+            this.TAB2_EntriesHeaderFilePathLabel.Text = "file ";
+            this.TAB2_EntriesHeaderFilePathLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolTip.SetToolTip(this.TAB2_EntriesHeaderFilePathLabel, "Path to the imported file.");
             // 
             // TAB2_EntriesRemoveAllButton
             // 
@@ -1001,10 +1001,10 @@ namespace CalroNor
             this.TAB2_BINOpenFileDialog.RestoreDirectory = true;
             this.TAB2_BINOpenFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.TAB2_BINOpenFileDialog_FileOk);
             // 
-            // TAB2_SaveBINDIalog
+            // TAB2_SaveBINDialog
             // 
-            this.TAB2_SaveBINDIalog.Filter = "BIN FIles | *.BIN";
-            this.TAB2_SaveBINDIalog.FileOk += new System.ComponentModel.CancelEventHandler(this.TAB2_SaveBINDialog_FileOk);
+            this.TAB2_SaveBINDialog.Filter = "BIN FIles | *.BIN";
+            this.TAB2_SaveBINDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.TAB2_SaveBINDialog_FileOk);
             // 
             // Form1
             // 
@@ -1044,19 +1044,19 @@ namespace CalroNor
             this.TAB2.ResumeLayout(false);
             this.TAB2_TopmostTable.ResumeLayout(false);
             this.TAB2_PreviewTable.ResumeLayout(false);
-            this.TAB2_PreviewHeaderFLow.ResumeLayout(false);
-            this.TAB2_PreviewHeaderFLow.PerformLayout();
+            this.TAB2_PreviewHeaderFlow.ResumeLayout(false);
+            this.TAB2_PreviewHeaderFlow.PerformLayout();
             this.TAB2_PreviewDisplayFlow.ResumeLayout(false);
             this.TAB2_PreviewDisplayFlow.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TAB2_PreviewPictureBox)).EndInit();
             this.TAB2_LeftFlow.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
+            this.TAB2_SourceGroupBox.ResumeLayout(false);
             this.TAB2_UpperFlow.ResumeLayout(false);
-            this.flowLayoutPanel1.ResumeLayout(false);
-            this.flowLayoutPanel2.ResumeLayout(false);
-            this.flowLayoutPanel2.PerformLayout();
-            this.flowLayoutPanel3.ResumeLayout(false);
-            this.TAB2_EntriesMangementGroupBox.ResumeLayout(false);
+            this.TAB2_SelectBMPFlow.ResumeLayout(false);
+            this.TAB2_InjectionFlow.ResumeLayout(false);
+            this.TAB2_InjectionFlow.PerformLayout();
+            this.TAB2_InjectionFileFlow.ResumeLayout(false);
+            this.TAB2_EntriesManagementGroupBox.ResumeLayout(false);
             this.TAB2_EntriesFlow.ResumeLayout(false);
             this.TAB2_EntriesTable_header.ResumeLayout(false);
             this.TAB2_EntriesTable_header.PerformLayout();
@@ -1104,16 +1104,16 @@ namespace CalroNor
         private System.Windows.Forms.FlowLayoutPanel TAB2_LeftFlow;
         private System.Windows.Forms.Button TAB2_SelectBMPButton;
         private System.Windows.Forms.TableLayoutPanel TAB2_PreviewTable;
-        private System.Windows.Forms.FlowLayoutPanel TAB2_PreviewHeaderFLow;
+        private System.Windows.Forms.FlowLayoutPanel TAB2_PreviewHeaderFlow;
         private System.Windows.Forms.Label TAB2_PreviewHeaderLabel;
         private System.Windows.Forms.FlowLayoutPanel TAB2_PreviewDisplayFlow;
-        private System.Windows.Forms.GroupBox TAB2_EntriesMangementGroupBox;
+        private System.Windows.Forms.GroupBox TAB2_EntriesManagementGroupBox;
         private System.Windows.Forms.ToolTip ToolTip;
         private System.Windows.Forms.FlowLayoutPanel TAB2_EntriesFlow;
         private System.Windows.Forms.TableLayoutPanel TAB2_EntriesTable_header;
         private System.Windows.Forms.Label TAB2_EntriesHeaderOffsetLabel;
         private System.Windows.Forms.Label TAB2_EntriesHeaderItemNameLabel;
-        private System.Windows.Forms.Label TAB2_EntriesHeaderFIlePathLabel;
+        private System.Windows.Forms.Label TAB2_EntriesHeaderFilePathLabel;
         private System.Windows.Forms.Button TAB2_EntriesRemoveAllButton;
         private System.Windows.Forms.TableLayoutPanel TAB2_EntriesTable_Contents;
         private System.Windows.Forms.FlowLayoutPanel TAB2_UpperFlow;
@@ -1123,16 +1123,16 @@ namespace CalroNor
         private System.Windows.Forms.OpenFileDialog TAB2_BMPOpenFileDialog;
         private System.Windows.Forms.OpenFileDialog TAB2_BINOpenFileDialog;
         private System.Windows.Forms.PictureBox TAB2_PreviewPictureBox;
-        private System.Windows.Forms.SaveFileDialog TAB2_SaveBINDIalog;
+        private System.Windows.Forms.SaveFileDialog TAB2_SaveBINDialog;
         private dnGREP.FileFolderDialog TAB1_BMPMassFolderDialog;
         private MyNumericUpDown TAB1_CustomWidthUpDown;
         private System.Windows.Forms.Label TAB1_SelectBINLabel;
         private System.Windows.Forms.Button TAB1_SelectBinDialogButton;
         private System.Windows.Forms.Label TAB1_PathTextBox;
         private System.Windows.Forms.Label TAB1_BytesLengthLabel;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
-        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
+        private System.Windows.Forms.GroupBox TAB2_SourceGroupBox;
+        private System.Windows.Forms.FlowLayoutPanel TAB2_SelectBMPFlow;
+        private System.Windows.Forms.FlowLayoutPanel TAB2_InjectionFlow;
         private System.Windows.Forms.Label TAB2_InjectionFileSizeLabel;
         private System.Windows.Forms.Button TAB2_InjectionRemoveButton;
         private System.Windows.Forms.Label TAB2_InjectionFilepathLabel;
@@ -1140,7 +1140,7 @@ namespace CalroNor
         private System.Windows.Forms.Label TAB2_PresetsLabel;
         private System.Windows.Forms.ComboBox TAB2_PresetDropDown;
         private System.Windows.Forms.Label TAB2_ItemSizeLabel;
-        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
+        private System.Windows.Forms.FlowLayoutPanel TAB2_InjectionFileFlow;
         private System.Windows.Forms.FlowLayoutPanel TAB1_Format_Label_and_warning_Flow;
         private System.Windows.Forms.PictureBox TAB1_FormatWarningIcon;
         private System.Windows.Forms.ComboBox TAB1_ExportFormatCombo;

@@ -71,8 +71,8 @@ namespace CalroNor
         public event Action<string> View2_CommitRequested;
 
         public PresetCollection Presets;
-        private ExportController controller1;
-        private ImportController controller2;
+        private ExportController exportController;
+        private ImportController importController;
 
         public EntriesTable View2_Entries;
         public PreviewDisplay View1_Display;
@@ -537,11 +537,11 @@ namespace CalroNor
 
         public void View1_ShowPreviewImages(List<Bitmap> images)
         {
-            View1_ShowPreviewImages_neo(images);
+            View1_ShowTitledPreviewImages(images);
         }
 
 
-        public void View1_ShowPreviewImages_neo(List<Bitmap> images)
+        public void View1_ShowTitledPreviewImages(List<Bitmap> images)
         {
             List<string> names = new List<string>();
 
@@ -968,16 +968,16 @@ namespace CalroNor
 
         private void View1_InitializeController()
         {
-            this.controller1 = new ExportController(this, ExportPalette, ExportPreviewPalette);
+            this.exportController = new ExportController(this, ExportPalette, ExportPreviewPalette);
 
-            this.View1_LoadRequested += controller1.LoadBINHandler;
-            this.View1_ItemSelectionChanged += controller1.ItemSelectionChangedHandler;
-            this.View1_PresetSelectionChanged += controller1.ItemSelectionChangedHandler;
-            this.View1_SplitChecked += controller1.ItemSelectionChangedHandler;
-            this.View1_SplitUnChecked += controller1.ItemSelectionChangedHandler;
-            this.View1_WidthChanged += controller1.ItemSelectionChangedHandler;
-            this.View1_NumItemsChanged += controller1.ItemSelectionChangedHandler;
-            this.View1_ExtractRequested += controller1.ExtractRequestedHandler;
+            this.View1_LoadRequested += exportController.LoadBINHandler;
+            this.View1_ItemSelectionChanged += exportController.ItemSelectionChangedHandler;
+            this.View1_PresetSelectionChanged += exportController.ItemSelectionChangedHandler;
+            this.View1_SplitChecked += exportController.ItemSelectionChangedHandler;
+            this.View1_SplitUnChecked += exportController.ItemSelectionChangedHandler;
+            this.View1_WidthChanged += exportController.ItemSelectionChangedHandler;
+            this.View1_NumItemsChanged += exportController.ItemSelectionChangedHandler;
+            this.View1_ExtractRequested += exportController.ExtractRequestedHandler;
 
         }
 
@@ -1053,7 +1053,7 @@ namespace CalroNor
         #endregion Getters
         #region Setters
 
-        public void View2_PushEntry(string filePath, string itenName, uint offset)
+        public void View2_PushEntry(string filePath, string itemName, uint offset)
         {
         }
 
@@ -1225,16 +1225,16 @@ namespace CalroNor
 
         private void View2_InitializeController()
         {
-            controller2 = new ImportController(this, ImportPalette, ImportPreviewPalette);
+            importController = new ImportController(this, ImportPalette, ImportPreviewPalette);
 
-            View2_CommitRequested += controller2.HandleCommit;
-            View2_ItemsAdded += controller2.HandleAddedEntries;
-            View2_ItemRemoved += controller2.HandleRemovedEntry;
-            View2_BinFileSelected += controller2.HandleLoadBin;
-            View2_BinFileRemoved += controller2.HandleRemovedBIN;
-            View2_ItemsTableCleared += controller2.HandleClearEntries;
-            View2_ItemsOffsetChanged += controller2.HandleOffsetsChanged;
-            View2_PresetSelected += controller2.HandleSelectedPreset;
+            View2_CommitRequested += importController.HandleCommit;
+            View2_ItemsAdded += importController.HandleAddedEntries;
+            View2_ItemRemoved += importController.HandleRemovedEntry;
+            View2_BinFileSelected += importController.HandleLoadBin;
+            View2_BinFileRemoved += importController.HandleRemovedBIN;
+            View2_ItemsTableCleared += importController.HandleClearEntries;
+            View2_ItemsOffsetChanged += importController.HandleOffsetsChanged;
+            View2_PresetSelected += importController.HandleSelectedPreset;
 
         }
 
@@ -1657,7 +1657,7 @@ namespace CalroNor
             View1_SelectedIndexChangedHandler();
         }
 
-        private void TAB1_CustomWidthUpDown_ValueChanged_1(object sender, EventArgs e)
+        private void TAB1_CustomWidthUpDown_ValueChanged(object sender, EventArgs e)
         {
             if (View1_CustomPresetSelected())
             {
@@ -1670,7 +1670,7 @@ namespace CalroNor
             View1_CalculateItems();
         }
 
-        private void TAB1_NumItemsUpDown_ValueChanged_1(object sender, EventArgs e)
+        private void TAB1_NumItemsUpDown_ValueChanged(object sender, EventArgs e)
         {
             if (View1_CustomPresetSelected())
             {
@@ -1859,7 +1859,7 @@ namespace CalroNor
         }
 
 
-        private void TAB2_InjectionRemoveButton_Click_1(object sender, EventArgs e)
+        private void TAB2_InjectionRemoveButton_Click(object sender, EventArgs e)
         {
             View2_Entries.RemoveBIN();
             View2_PushBinPath(null);
@@ -1883,10 +1883,10 @@ namespace CalroNor
 
             }
 
-            TAB2_SaveBINDIalog.FileName = filename;
+            TAB2_SaveBINDialog.FileName = filename;
 
-            TAB2_SaveBINDIalog.InitialDirectory = Import_SaveDialog_LastPath;
-            this.TAB2_SaveBINDIalog.ShowDialog();
+            TAB2_SaveBINDialog.InitialDirectory = Import_SaveDialog_LastPath;
+            this.TAB2_SaveBINDialog.ShowDialog();
 
         }
 
@@ -1898,11 +1898,11 @@ namespace CalroNor
             {
                 // The last save folder is remembered only after the commit returns without
                 // throwing.
-                View2_CommitRequestedHandler(this.TAB2_SaveBINDIalog.FileName);
+                View2_CommitRequestedHandler(this.TAB2_SaveBINDialog.FileName);
 
-                if (!String.IsNullOrEmpty(this.TAB2_SaveBINDIalog.FileName))
+                if (!String.IsNullOrEmpty(this.TAB2_SaveBINDialog.FileName))
                 {
-                    Import_SaveDialog_LastPath = Path.GetDirectoryName(this.TAB2_SaveBINDIalog.FileName);
+                    Import_SaveDialog_LastPath = Path.GetDirectoryName(this.TAB2_SaveBINDialog.FileName);
                 }
             }
             catch (Exception)
@@ -1927,7 +1927,7 @@ namespace CalroNor
 
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void TAB1_ExportFormatCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {

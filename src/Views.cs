@@ -78,7 +78,7 @@ namespace CalroNor
         /// <summary>
         /// offset is the byte position in the archive where the entry's data is written.
         /// </summary>
-        void View2_PushEntry(string filePath, string itenName, uint offset);
+        void View2_PushEntry(string filePath, string itemName, uint offset);
         void View2_RemoveEntry(string filePath);
         void View2_PushPreviewImage(Bitmap bitmap);
         void View2_PushBinPath(string filepath);

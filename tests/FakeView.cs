@@ -58,7 +58,7 @@ namespace CalroNor.Tests
         public long View1_GetItemLength() { return ItemLength; }
         public PresetFormat View1_GetPresetFormat() { return PresetFormat.Rectangle; }
 
-        public void View2_PushEntry(string filePath, string itenName, uint offset) { }
+        public void View2_PushEntry(string filePath, string itemName, uint offset) { }
         public void View2_RemoveEntry(string filePath) { }
         public void View2_PushPreviewImage(Bitmap bitmap) { }
         public void View2_PushBinPath(string filepath) { }

@@ -40,7 +40,7 @@ namespace CalroNor.Tests
         static byte[] Save(Form1 form)
         {
             string path = Path.Combine(Ui.NewFolder(), "SAVED.BIN");
-            Ui.ChooseFiles(form, "TAB2_SaveBINDIalog", "TAB2_SaveBINDialog_FileOk", path);
+            Ui.ChooseFiles(form, "TAB2_SaveBINDialog", "TAB2_SaveBINDialog_FileOk", path);
             return File.ReadAllBytes(path);
         }
 
@@ -131,7 +131,7 @@ namespace CalroNor.Tests
                 Assert.All(Enumerable.Range(0, 4096), i => Assert.Equal(form.ImportPreviewPalette.Entries[layered[i]].ToArgb(), ((Bitmap)preview).GetPixel(i % 32, i / 32).ToArgb()));
                 Assert.Equal(layered, Save(form));
 
-                Ui.Click(form, "TAB2_InjectionRemoveButton_Click_1");
+                Ui.Click(form, "TAB2_InjectionRemoveButton_Click");
                 Assert.Equal("", Ui.Get<Control>(form, "TAB2_InjectionFilepathLabel").Text ?? "");
                 byte[] blank = new byte[4096];
                 Array.Copy(Enumerable.Repeat((byte)9, 1024).ToArray(), 0, blank, 2048, 1024);

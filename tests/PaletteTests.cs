@@ -107,7 +107,7 @@ namespace CalroNor.Tests
                 // A true-colour image takes the nearest colours of the import palette.
                 Ui.ChooseFiles(form, "TAB2_BMPOpenFileDialog", "TAB2_BMPOpenFileDialog_FileOk", image);
                 string saveTo = Path.Combine(folder, "SAVED.BIN");
-                Ui.ChooseFiles(form, "TAB2_SaveBINDIalog", "TAB2_SaveBINDialog_FileOk", saveTo);
+                Ui.ChooseFiles(form, "TAB2_SaveBINDialog", "TAB2_SaveBINDialog_FileOk", saveTo);
                 Assert.Equal(Enumerable.Range(0, 32).Select(x => (byte)(x < 16 ? 0 : 1)), Ui.Slice(File.ReadAllBytes(saveTo), 0, 32));
             }
         }

@@ -45,14 +45,14 @@ namespace CalroNor.Controllers
             }
 
             try {
-                using (FileStream FileStream = new FileStream(filepath, FileMode.Open, FileAccess.Read)) {
-                    if (FileStream.Length == 0) {
+                using (FileStream fileStream = new FileStream(filepath, FileMode.Open, FileAccess.Read)) {
+                    if (fileStream.Length == 0) {
                         throw new ArgumentException("The .BIN file provided is empty:\n" + filepath);
                     }
-                    byte[] file = new byte[FileStream.Length];
+                    byte[] file = new byte[fileStream.Length];
                     // The cast limits reads to files under 2 GB, and a single Read is assumed to
                     // return the whole file.
-                    FileStream.Read(file, 0, (int)FileStream.Length);
+                    fileStream.Read(file, 0, (int)fileStream.Length);
 
                     ByteStream = new MemoryStream();
                     // Writing leaves the position at the end; the slicing methods seek before
@@ -60,7 +60,7 @@ namespace CalroNor.Controllers
                     ByteStream.Write(file, 0, file.Length);
 
                     this.filePath = filepath;
-                    this.length = FileStream.Length;
+                    this.length = fileStream.Length;
                 }
             } catch {
                 throw;
@@ -128,7 +128,7 @@ namespace CalroNor.Controllers
             }
             // Output holds one full bounding box per whole hex page; a trailing partial page is
             // dropped. Reading starts at offset and advances by page, each line consuming its
-            // breath in bytes.
+            // breadth in bytes.
             byte[] ret = new byte[(length / dimensions.TotalPixels) * dimensions.BoundingBox.TotalPixels];
 
             // Start at the offset
@@ -137,21 +137,21 @@ namespace CalroNor.Controllers
             for (int page = 1; page <= (length / dimensions.TotalPixels); page++) {
                 int modY = 0;
                 // For each line in the hex array
-                foreach (uint breathOfLine in dimensions.controlPoints) {
+                foreach (uint breadthOfLine in dimensions.controlPoints) {
                     // Create a line to be transferred
                     byte[] lineToTransfer = new byte[dimensions.BoundingBox.Width];
                     // Create an output transition tensor
-                    byte[] lineFromMemStream = new byte[breathOfLine];
+                    byte[] lineFromMemStream = new byte[breadthOfLine];
                     // Fill it with the padding color
                     for (int i = 0; i < lineToTransfer.Length; i++) {
                         // Pixels outside the hexagon are filled with palette index 160.
                         lineToTransfer[i] = 160;
                     }
                     // Fill our tensor with the correct amount of data from the memstream
-                    this.ByteStream.Read(lineFromMemStream, 0, (int)breathOfLine);
-                    // Centres the line: width 20 with breath 12 gives insertion index 4. A breath
+                    this.ByteStream.Read(lineFromMemStream, 0, (int)breadthOfLine);
+                    // Centres the line: width 20 with breadth 12 gives insertion index 4. A breadth
                     // wider than the box underflows this unsigned value.
-                    uint insertionIndex = (dimensions.BoundingBox.Width - breathOfLine) / 2;
+                    uint insertionIndex = (dimensions.BoundingBox.Width - breadthOfLine) / 2;
                     // Copy our data into the middle of the line
                     Array.Copy(lineFromMemStream, 0, lineToTransfer, insertionIndex, lineFromMemStream.Length);
                     // Copy the line into "ret" at offset pitch*y
