@@ -165,8 +165,8 @@ namespace CalroNor
                 TAB1_CustomWidthUpDown.UpPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetNextFactor(current: i);
                 TAB1_CustomWidthUpDown.DnPressed += i => TAB1_CustomWidthUpDown.Value = Factors.GetPrevFactor(current: i);
 
-                // Controller 2 has to be subscribed before the entries table is built. The table's
-                // events forward straight into the View2_* events that the controller handles.
+                // The import controller has to be subscribed before the entries table is built. The
+                // table's events forward straight into the View2_* events that the controller handles.
                 View2_InitializeController();
                 View2_InitializeEntriesTable();
 
